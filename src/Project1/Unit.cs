@@ -30,6 +30,12 @@ namespace Project1
             // Blocks here running the message loop until the application ends.
             Borland.Vcl.Forms.Unit.Application.Run();
         }
+
+        [STAThread]
+        public static void Main()
+        {
+            Project1();
+        }
     } /* Unit */
 
 }

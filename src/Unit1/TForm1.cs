@@ -27,7 +27,7 @@ namespace Unit1
 	/// Main demo form; it only hosts the floating controls, and their fields are filled when the
 	/// form is streamed in by the VCL.
 	/// </summary>
-	public class TForm1 : Borland.Vcl.Forms.TForm
+	public partial class TForm1 : Borland.Vcl.Forms.TForm
 	{
 		/// <summary>
 		/// Forces the unit's class constructor to run first, so unit-level initialization is done

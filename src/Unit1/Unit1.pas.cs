@@ -29,6 +29,8 @@ namespace Unit1
         [ComVisible(false)]
         public partial class Form1Factory : TForm.__n5b1e0a34e8ae09a62a0eb5a3
         {
+            public static Form1Factory Instance;
+
             /// <summary>
             /// Records the form type and links it to the base form factory parent.
             /// </summary>

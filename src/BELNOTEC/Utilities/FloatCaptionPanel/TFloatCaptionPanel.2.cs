@@ -21,6 +21,8 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
         [ComVisible(false)]
         public partial class CaptionPanelFactory : TPanel.__n861fcff202ffccfb11eab08b
         {
+            public static CaptionPanelFactory Instance;
+
             /// <summary>
             /// Records the type this factory builds and links it to the panel factory parent, so
             /// the panel type hierarchy is mirrored.

@@ -21,7 +21,7 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 	/// Floating panel with a caption bar style. Unlike TFloatPanel, it does not start a drag from
 	/// client-area clicks.
 	/// </summary>
-	public class TFloatCaptionPanel : Borland.Vcl.ExtCtrls.TPanel
+	public partial class TFloatCaptionPanel : Borland.Vcl.ExtCtrls.TPanel
 	{
 		internal Borland.Vcl.Classes.TNotifyEvent F_OnClose;
 		internal bool F_Rolled;

@@ -18,6 +18,8 @@ namespace BELNOTEC.Utilities.FloatCheckListBox
         [ComVisible(false)]
         public partial class CheckListBoxFactory : TCheckListBox.__nf7a4727297a872cf977386bc
         {
+            public static CheckListBoxFactory Instance;
+
             /// <summary>
             /// Records the check list box type and links it to its factory parent.
             /// </summary>

@@ -18,7 +18,7 @@ namespace BELNOTEC.Utilities.FloatCheckListBox
 	/// Check list box variant of the floating list box, with the same roll, size and close
 	/// behaviour.
 	/// </summary>
-	public class TFloatCheckListBox : Borland.Vcl.CheckLst.TCheckListBox
+	public partial class TFloatCheckListBox : Borland.Vcl.CheckLst.TCheckListBox
 	{
 		internal bool F_Rolled;
 		internal int F_Height;

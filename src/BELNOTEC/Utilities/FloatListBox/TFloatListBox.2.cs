@@ -17,6 +17,8 @@ namespace BELNOTEC.Utilities.FloatListBox
         [ComVisible(false)]
         public partial class ListBoxFactory : TListBox.__nc9aa52b87b0ed6aa1569e71a
         {
+            public static ListBoxFactory Instance;
+
             /// <summary>
             /// Records the list box type and links it to the list box factory parent.
             /// </summary>

@@ -18,7 +18,7 @@ namespace BELNOTEC.Utilities.FloatListBox
 	/// List box that behaves like a small tool window: it can be dragged, resized, rolled up to its
 	/// title bar and rolled down, and it raises OnClose.
 	/// </summary>
-	public class TFloatListBox : Borland.Vcl.StdCtrls.TListBox
+	public partial class TFloatListBox : Borland.Vcl.StdCtrls.TListBox
 	{
 		internal bool F_Rolled;
 		internal int F_Height;

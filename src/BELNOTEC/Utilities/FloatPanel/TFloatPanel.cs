@@ -21,6 +21,8 @@ namespace BELNOTEC.Utilities.FloatPanel
         [ComVisible(false)]
         public partial class PanelFactory : TPanel.__n861fcff202ffccfb11eab08b
         {
+            public static PanelFactory Instance;
+
             /// <summary>
             /// Records the built type and links it to the panel factory parent.
             /// </summary>

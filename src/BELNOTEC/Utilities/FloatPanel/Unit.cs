@@ -21,7 +21,7 @@ namespace BELNOTEC.Utilities.FloatPanel
 	/// Panel styled as a floating tool window. It can be dragged from its client area, rolled up
 	/// and down by double-click, and it paints its own bevels.
 	/// </summary>
-	public class TFloatPanel : Borland.Vcl.ExtCtrls.TPanel
+	public partial class TFloatPanel : Borland.Vcl.ExtCtrls.TPanel
 	{
 		internal Borland.Vcl.Classes.TNotifyEvent F_OnClose;
 		internal bool F_Rolled;

@@ -21,6 +21,8 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
         [ComVisible(false)]
         public partial class TransparentPanelFactory : TPanel.__n861fcff202ffccfb11eab08b
         {
+            public static TransparentPanelFactory Instance;
+
             /// <summary>
             /// Records the built type and links it to the panel factory parent.
             /// </summary>

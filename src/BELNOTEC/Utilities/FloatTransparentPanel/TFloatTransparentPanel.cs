@@ -20,7 +20,7 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 	/// Transparent floating panel drawn as an outline with four handles. It has no rolled state,
 	/// and nothing here handles a double-click.
 	/// </summary>
-	public class TFloatTransparentPanel : Borland.Vcl.ExtCtrls.TPanel
+	public partial class TFloatTransparentPanel : Borland.Vcl.ExtCtrls.TPanel
 	{
 		internal Borland.Vcl.Classes.TNotifyEvent F_OnClose;
 		internal int F_Height;
