@@ -28,6 +28,11 @@ namespace BELNOTEC.Utilities.FloatListBox
 
 		protected internal void F_Set_Rolled(bool Value)
 		{
+			if (F_Rolled != Value)
+				if (Value)
+					RollUp();
+				else
+					RollDown();
 		}
 
 		/// <summary>

@@ -31,6 +31,11 @@ namespace BELNOTEC.Utilities.FloatPanel
 
 		protected internal void F_Set_Rolled(bool Value)
 		{
+			if (F_Rolled != Value)
+				if (Value)
+					RollUp();
+				else
+					RollDown();
 		}
 
 		/// <summary>
