@@ -141,4 +141,56 @@ public class FormTests
         panel.Perform(16, 0, 0);
         Assert.Equal(new[] { "second" }, calls);
     }
+
+    /// <summary>
+    /// The panel drawn through its own Paint, as its client does on every paint.
+    /// </summary>
+    private static Bitmap Draw(TPanel panel, int width, int height)
+    {
+        Bitmap bitmap = new Bitmap(width, height);
+        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+            panel.PaintTo(g);
+        return bitmap;
+    }
+
+    [Fact]
+    public void FloatPanelPaintsItsBevelAndFill()
+    {
+        TFloatPanel panel = CreateForm().FloatPanel1;
+        panel.Color = (TColor)0x0000FF;
+        int width = panel.GetClientRect().Right, height = panel.GetClientRect().Bottom;
+        Bitmap lowered = Draw(panel, width, height);
+        panel.BevelOuter = TBevelCut.bvRaised;
+        Bitmap raised = Draw(panel, width, height);
+        int shadow = SystemColors.ControlDark.ToArgb(), highlight = SystemColors.ControlLightLight.ToArgb();
+        Assert.Equal(shadow, lowered.GetPixel(width / 2, 0).ToArgb());
+        Assert.Equal(shadow, lowered.GetPixel(0, height / 2).ToArgb());
+        Assert.Equal(highlight, lowered.GetPixel(width / 2, height - 1).ToArgb());
+        Assert.Equal(highlight, lowered.GetPixel(width - 1, height / 2).ToArgb());
+        Assert.Equal(highlight, raised.GetPixel(width / 2, 0).ToArgb());
+        Assert.Equal(shadow, raised.GetPixel(width - 1, height / 2).ToArgb());
+        Assert.Equal(Color.Red.ToArgb(), lowered.GetPixel(1, 1).ToArgb());
+        Assert.Equal(Color.Red.ToArgb(), raised.GetPixel(width / 2, height / 2).ToArgb());
+    }
+
+    [Fact]
+    public void TransparentPanelPaintsOnlyItsOutlineAndHandles()
+    {
+        TFloatTransparentPanel panel = CreateForm().FloatTransparentPanel1;
+        panel.Width = 100;
+        panel.Height = 100;
+        Bitmap bitmap = Draw(panel, 100, 100);
+        int black = Color.Black.ToArgb();
+        Assert.Equal(black, bitmap.GetPixel(44, 0).ToArgb());
+        Assert.Equal(black, bitmap.GetPixel(49, 5).ToArgb());
+        Assert.NotEqual(black, bitmap.GetPixel(50, 0).ToArgb());
+        Assert.NotEqual(black, bitmap.GetPixel(43, 0).ToArgb());
+        Assert.Equal(black, bitmap.GetPixel(44, 99).ToArgb());
+        Assert.Equal(black, bitmap.GetPixel(0, 44).ToArgb());
+        Assert.Equal(black, bitmap.GetPixel(99, 49).ToArgb());
+        Assert.Equal(black, bitmap.GetPixel(3, 20).ToArgb());
+        Assert.Equal(black, bitmap.GetPixel(96, 20).ToArgb());
+        Assert.Equal(0, bitmap.GetPixel(4, 20).A);
+        Assert.Equal(0, bitmap.GetPixel(50, 50).A);
+    }
 }
