@@ -81,8 +81,7 @@ namespace Borland.Vcl.Controls
             set
             {
                 FColor = value;
-                if (FClient.BackColor != System.Drawing.Color.Transparent)
-                    FClient.BackColor = TCanvas.ToColor(value);
+                FClient.BackColor = TCanvas.ToColor(value);
             }
         }
 
@@ -185,7 +184,6 @@ namespace Borland.Vcl.Controls
             if ((FExStyle & 32) != 0)
                 FControl.BackColor = FClient.BackColor = System.Drawing.Color.Transparent;
             FControl.PerformLayout();
-            FControl.CreateControl();
         }
 
         public TRect GetClientRect()
