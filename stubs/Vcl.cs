@@ -31,14 +31,13 @@ namespace Borland.Vcl.Windows
         /// </summary>
         public static int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong)
         {
-            int old = GetWindowLong(hWnd, nIndex);
             TWinControl control = FindControl(hWnd);
-            if (control != null && nIndex == -16)
-            {
-                control.FStyle = dwNewLong;
-                control.FControl.PerformLayout();
-                control.FControl.Invalidate();
-            }
+            if (control == null || nIndex != -16)
+                return 0;
+            int old = control.FStyle;
+            control.FStyle = dwNewLong;
+            control.FControl.PerformLayout();
+            control.FControl.Invalidate();
             return old;
         }
 
