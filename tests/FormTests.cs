@@ -104,6 +104,9 @@ public class FormTests
     public void SizeableTogglesTheSizingFrameStyle()
     {
         TFloatListBox box = CreateForm().FloatListBox1;
+        box.Sizeable = false;
+        Assert.Equal(0, Windows.GetWindowLong(box.Handle, -16) & 262144);
+        box.Sizeable = true;
         int style = Windows.GetWindowLong(box.Handle, -16);
         Assert.Equal(262144, style & 262144);
         box.Sizeable = false;
@@ -112,6 +115,27 @@ public class FormTests
         box.Sizeable = true;
         box.Sizeable = true;
         Assert.Equal(style, Windows.GetWindowLong(box.Handle, -16));
+    }
+
+    [Fact]
+    public void RecreatedWindowKeepsTheSizeableSetting()
+    {
+        TForm1 form = CreateForm();
+        AssertRecreatedWindowKeepsSizeable(form.FloatListBox1, v => form.FloatListBox1.Sizeable = v);
+        AssertRecreatedWindowKeepsSizeable(form.FloatCheckListBox1, v => form.FloatCheckListBox1.Sizeable = v);
+        AssertRecreatedWindowKeepsSizeable(form.FloatPanel1, v => form.FloatPanel1.Sizeable = v);
+        AssertRecreatedWindowKeepsSizeable(form.FloatCaptionPanel1, v => form.FloatCaptionPanel1.Sizeable = v);
+        AssertRecreatedWindowKeepsSizeable(form.FloatTransparentPanel1, v => form.FloatTransparentPanel1.Sizeable = v);
+    }
+
+    private static void AssertRecreatedWindowKeepsSizeable(TWinControl control, Action<bool> setSizeable)
+    {
+        int style = Windows.GetWindowLong(control.Handle, -16);
+        setSizeable(false);
+        control.CreateWnd();
+        Assert.Equal(style - 262144, Windows.GetWindowLong(control.Handle, -16));
+        setSizeable(true);
+        Assert.Equal(style, Windows.GetWindowLong(control.Handle, -16));
     }
 
     [Fact]

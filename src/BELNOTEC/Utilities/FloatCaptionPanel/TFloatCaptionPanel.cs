@@ -46,9 +46,9 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 		{
 			if (F_Sizeable != Value)
 			{
-				F_Sizeable = Value;
 				int v;
 				v = Borland.Vcl.Windows.Unit.GetWindowLong(Handle, -16);
+				F_Sizeable = Value;
 				if (F_Sizeable)
 					v = v + 262144;
 				else
@@ -61,7 +61,9 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 		{
 			base.CreateParams(ref Params);
 			// Includes 12582912 like the list boxes, which TFloatPanel leaves out.
-			Params.Style = Params.Style | 524288 | 262144 | 12582912;
+			Params.Style = Params.Style | 524288 | 12582912;
+			if (F_Sizeable)
+				Params.Style = Params.Style | 262144;
 			Params.ExStyle = Params.ExStyle | 128;
 		}
 

@@ -43,9 +43,9 @@ namespace BELNOTEC.Utilities.FloatCheckListBox
 		{
 			if (F_Sizeable != Value)
 			{
-				F_Sizeable = Value;
 				int v;
 				v = Borland.Vcl.Windows.Unit.GetWindowLong(Handle, -16);
+				F_Sizeable = Value;
 				if (F_Sizeable)
 					v = v + 262144;
 				else
@@ -57,9 +57,10 @@ namespace BELNOTEC.Utilities.FloatCheckListBox
 		protected internal override void CreateParams(ref Borland.Vcl.Controls.TCreateParams Params)
 		{
 			base.CreateParams(ref Params);
-			// Same style bits as the floating list box; 262144 must agree with F_Sizeable starting
-			// as true.
-			Params.Style = Params.Style | 524288 | 12582912 | 262144;
+			// Same style bits as the floating list box; 262144 must agree with F_Sizeable.
+			Params.Style = Params.Style | 524288 | 12582912;
+			if (F_Sizeable)
+				Params.Style = Params.Style | 262144;
 			Params.ExStyle = Params.ExStyle | 128;
 		}
 

@@ -44,9 +44,9 @@ namespace BELNOTEC.Utilities.FloatListBox
 		{
 			if (F_Sizeable != Value)
 			{
-				F_Sizeable = Value;
 				int v;
 				v = Borland.Vcl.Windows.Unit.GetWindowLong(Handle, -16);
+				F_Sizeable = Value;
 				if (F_Sizeable)
 					v = v + 262144;
 				else
@@ -59,9 +59,10 @@ namespace BELNOTEC.Utilities.FloatListBox
 		{
 			base.CreateParams(ref Params);
 			// Adds window-style bits for the floating look; 262144 is the same bit that the
-			// Sizeable setter toggles, so a new window always starts sizeable, matching F_Sizeable
-			// = true.
-			Params.Style = Params.Style | 524288 | 12582912 | 262144;
+			// Sizeable setter toggles, so a new window gets it only while F_Sizeable is true.
+			Params.Style = Params.Style | 524288 | 12582912;
+			if (F_Sizeable)
+				Params.Style = Params.Style | 262144;
 			Params.ExStyle = Params.ExStyle | 128;
 		}
 

@@ -46,9 +46,9 @@ namespace BELNOTEC.Utilities.FloatPanel
 		{
 			if (F_Sizeable != Value)
 			{
-				F_Sizeable = Value;
 				int v;
 				v = Borland.Vcl.Windows.Unit.GetWindowLong(Handle, -16);
+				F_Sizeable = Value;
 				if (F_Sizeable)
 					v = v + 262144;
 				else
@@ -62,7 +62,9 @@ namespace BELNOTEC.Utilities.FloatPanel
 			base.CreateParams(ref Params);
 			// Unlike the list boxes, this panel omits 12582912, so its style is made only of
 			// 524288 and the sizing bit.
-			Params.Style = Params.Style | 524288 | 262144;
+			Params.Style = Params.Style | 524288;
+			if (F_Sizeable)
+				Params.Style = Params.Style | 262144;
 			Params.ExStyle = Params.ExStyle | 128;
 		}
 

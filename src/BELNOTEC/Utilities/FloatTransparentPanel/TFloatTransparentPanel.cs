@@ -35,9 +35,9 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 		{
 			if (F_Sizeable != Value)
 			{
-				F_Sizeable = Value;
 				int v;
 				v = Borland.Vcl.Windows.Unit.GetWindowLong(Handle, -16);
+				F_Sizeable = Value;
 				if (F_Sizeable)
 					v = v + 262144;
 				else
@@ -49,7 +49,9 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 		protected internal override void CreateParams(ref Borland.Vcl.Controls.TCreateParams Params)
 		{
 			base.CreateParams(ref Params);
-			Params.Style = Params.Style | 524288 | 262144;
+			Params.Style = Params.Style | 524288;
+			if (F_Sizeable)
+				Params.Style = Params.Style | 262144;
 			// Extended style 32 is added alongside 128; the Paint method leaves the interior
 			// unfilled.
 			Params.ExStyle = Params.ExStyle | 32;
