@@ -82,7 +82,6 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 		{
 			CaptionPanelColors v = default(CaptionPanelColors);
 			TRect Rect;
-			TCanvas PanelCanvas;
 			Rect = GetClientRect();
 			if (BevelOuter != Borland.Vcl.Controls.TBevelCut.bvNone)
 			{
@@ -95,9 +94,8 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 				SetCaptionBevelColors(ref v, BevelInner);
 				Borland.Vcl.ExtCtrls.Unit.Frame3D(Canvas, ref Rect, v.TopColor, v.BottomColor, BevelWidth);
 			}
-			PanelCanvas = Canvas;
-			PanelCanvas.Brush.Color = base.Color;
-			PanelCanvas.FillRect(Rect);
+			Canvas.Brush.Color = base.Color;
+			Canvas.FillRect(Rect);
 		}
 
 		/// <summary>
@@ -230,7 +228,7 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClose(Borland.Vcl.Classes.TNotifyEvent Value)
 		{
-			F_OnClose = (Borland.Vcl.Classes.TNotifyEvent)Value;
+			F_OnClose = Value;
 		}
 
 		public event Borland.Vcl.Classes.TNotifyEvent OnClose

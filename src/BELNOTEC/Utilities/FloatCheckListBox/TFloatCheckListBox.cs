@@ -90,9 +90,8 @@ namespace BELNOTEC.Utilities.FloatCheckListBox
 				F_OnClose(this);
 			// Unlike the list box, it passes the close message on to the default handling after
 			// notifying the handler, so any default close behaviour still happens.
-			TFloatCheckListBox instance = this;
 			object refObj = Message;
-			instance.DefaultHandler(ref refObj);
+			DefaultHandler(ref refObj);
 			Message = (Borland.Vcl.Messages.TMessage)refObj;
 		}
 
@@ -206,7 +205,7 @@ namespace BELNOTEC.Utilities.FloatCheckListBox
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClose(Borland.Vcl.Classes.TNotifyEvent Value)
 		{
-			F_OnClose = (Borland.Vcl.Classes.TNotifyEvent)Value;
+			F_OnClose = Value;
 		}
 
 		public event Borland.Vcl.Classes.TNotifyEvent OnClose

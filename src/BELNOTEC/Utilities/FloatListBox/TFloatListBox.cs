@@ -205,7 +205,7 @@ namespace BELNOTEC.Utilities.FloatListBox
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClose(Borland.Vcl.Classes.TNotifyEvent Value)
 		{
-			F_OnClose = (Borland.Vcl.Classes.TNotifyEvent)Value;
+			F_OnClose = Value;
 		}
 
 		public event Borland.Vcl.Classes.TNotifyEvent OnClose

@@ -83,7 +83,6 @@ namespace BELNOTEC.Utilities.FloatPanel
 		{
 			PanelColors v = default(PanelColors);
 			TRect Rect;
-			TCanvas PanelCanvas;
 			Rect = GetClientRect();
 			if (BevelOuter != Borland.Vcl.Controls.TBevelCut.bvNone)
 			{
@@ -98,9 +97,8 @@ namespace BELNOTEC.Utilities.FloatPanel
 				SetBevelColors(ref v, BevelInner);
 				Borland.Vcl.ExtCtrls.Unit.Frame3D(Canvas, ref Rect, v.TopColor, v.BottomColor, BevelWidth);
 			}
-			PanelCanvas = Canvas;
-			PanelCanvas.Brush.Color = base.Color;
-			PanelCanvas.FillRect(Rect);
+			Canvas.Brush.Color = base.Color;
+			Canvas.FillRect(Rect);
 		}
 
 		/// <summary>
@@ -122,7 +120,7 @@ namespace BELNOTEC.Utilities.FloatPanel
 			// move from starting.
 			base.MouseDown(Button, Shift, X, Y);
 			Borland.Vcl.Windows.Unit.ReleaseCapture();
-			Perform(274, unchecked((int)61458u), 0);
+			Perform(274, 61458, 0);
 		}
 
 		[MessageMethod(163)]
@@ -253,7 +251,7 @@ namespace BELNOTEC.Utilities.FloatPanel
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClose(Borland.Vcl.Classes.TNotifyEvent Value)
 		{
-			F_OnClose = (Borland.Vcl.Classes.TNotifyEvent)Value;
+			F_OnClose = Value;
 		}
 
 		public event Borland.Vcl.Classes.TNotifyEvent OnClose

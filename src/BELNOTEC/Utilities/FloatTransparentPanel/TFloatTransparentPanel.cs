@@ -110,7 +110,7 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 			// Releasing capture and then sending message 274 with code 61458 lets the system move
 			// the window from a client-area drag.
 			Borland.Vcl.Windows.Unit.ReleaseCapture();
-			Perform(274, unchecked((int)61458u), 0);
+			Perform(274, 61458, 0);
 		}
 
 		[MessageMethod(16)]
@@ -129,7 +129,7 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 		{
 			// Adds control-style bit 1 and clears bit 64, where the other floating controls set
 			// both bits (65).
-			ControlStyle = (ControlStyle | (Borland.Vcl.Controls.TControlStyle)1) & unchecked((Borland.Vcl.Controls.TControlStyle)~64);
+			ControlStyle = (ControlStyle | (Borland.Vcl.Controls.TControlStyle)1) & (Borland.Vcl.Controls.TControlStyle)~64;
 			F_OnClose = null;
 			Height = Width;
 			BorderStyle = (Borland.Vcl.Forms.TBorderStyle)0;
@@ -188,7 +188,7 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClose(Borland.Vcl.Classes.TNotifyEvent Value)
 		{
-			F_OnClose = (Borland.Vcl.Classes.TNotifyEvent)Value;
+			F_OnClose = Value;
 		}
 
 		public event Borland.Vcl.Classes.TNotifyEvent OnClose
