@@ -135,7 +135,7 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 			F_OnClose = null;
 			// Starts square, and F_Height then records that square height.
 			Height = Width;
-			BorderStyle = (Borland.Vcl.Forms.TBorderStyle)0;
+			BorderStyle = Borland.Vcl.Forms.TBorderStyle.bsNone;
 			BevelInner = Borland.Vcl.Controls.TBevelCut.bvNone;
 			BevelOuter = Borland.Vcl.Controls.TBevelCut.bvLowered;
 			F_Rolled = false;

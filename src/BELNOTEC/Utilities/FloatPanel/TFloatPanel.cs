@@ -153,7 +153,7 @@ namespace BELNOTEC.Utilities.FloatPanel
 			// Makes the panel square to begin with. F_Height is read afterwards, so it saves this
 			// square height.
 			Height = Width;
-			BorderStyle = (Borland.Vcl.Forms.TBorderStyle)0;
+			BorderStyle = Borland.Vcl.Forms.TBorderStyle.bsNone;
 			BevelInner = Borland.Vcl.Controls.TBevelCut.bvNone;
 			BevelOuter = Borland.Vcl.Controls.TBevelCut.bvLowered;
 			F_Rolled = false;

@@ -72,7 +72,7 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 		{
 			TRect v;
 			Canvas.Brush.Style = Borland.Vcl.Graphics.TBrushStyle.bsClear;
-			Canvas.Pen.Color = (TColor)0;
+			Canvas.Pen.Color = TColor.clBlack;
 			v.Left = 3;
 			v.Top = 3;
 			v.Right = base.Width - 3;
@@ -80,7 +80,7 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 			Canvas.Rectangle(v);
 			Canvas.Pen.Style = Borland.Vcl.Graphics.TPenStyle.psSolid;
 			Canvas.Brush.Style = Borland.Vcl.Graphics.TBrushStyle.bsSolid;
-			Canvas.Brush.Color = (TColor)0;
+			Canvas.Brush.Color = TColor.clBlack;
 			// Width / 2 - 6 puts the handle just left of centre rather than centred on it.
 			v.Left = base.Width / 2 - 6;
 			v.Top = 0;
@@ -132,7 +132,7 @@ namespace BELNOTEC.Utilities.FloatTransparentPanel
 			ControlStyle = (ControlStyle | (Borland.Vcl.Controls.TControlStyle)1) & (Borland.Vcl.Controls.TControlStyle)~64;
 			F_OnClose = null;
 			Height = Width;
-			BorderStyle = (Borland.Vcl.Forms.TBorderStyle)0;
+			BorderStyle = Borland.Vcl.Forms.TBorderStyle.bsNone;
 			BevelInner = Borland.Vcl.Controls.TBevelCut.bvNone;
 			BevelOuter = Borland.Vcl.Controls.TBevelCut.bvLowered;
 			F_Sizeable = true;
