@@ -255,7 +255,7 @@ namespace BELNOTEC.Utilities.FloatCaptionPanel
 		/// <summary>
 		/// A lowered bevel swaps the top and bottom colours compared with every other bevel style.
 		/// </summary>
-		private static void SetCaptionBevelColors([In] ref CaptionPanelColors v, Borland.Vcl.Controls.TBevelCut Bevel)
+		private static void SetCaptionBevelColors(ref CaptionPanelColors v, Borland.Vcl.Controls.TBevelCut Bevel)
 		{
 			v.TopColor = (TColor)(-16777196);
 			if (Bevel == Borland.Vcl.Controls.TBevelCut.bvLowered)

@@ -280,7 +280,7 @@ namespace BELNOTEC.Utilities.FloatPanel
 		/// Lowered bevels swap the two colours, giving a dark top and a light bottom; any other
 		/// bevel gets the reverse.
 		/// </summary>
-		private static void SetBevelColors([In] ref PanelColors v, Borland.Vcl.Controls.TBevelCut Bevel)
+		private static void SetBevelColors(ref PanelColors v, Borland.Vcl.Controls.TBevelCut Bevel)
 		{
 			v.TopColor = (TColor)(-16777196);
 			if (Bevel == Borland.Vcl.Controls.TBevelCut.bvLowered)
